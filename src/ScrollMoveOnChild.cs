@@ -22,7 +22,7 @@ public class ScrollMoveOnChild : MonoBehaviour, IBeginDragHandler,IEndDragHandle
     float mTweenProgress;
     ScrollRect mScrollRect;
     LoopScrollRect mLoopScroll;
-    static readonly Blaze.Framework.Logging.Logger mLogger = Blaze.Framework.LogManager.GetLogger(typeof(CenterOnChild));
+    static readonly Blaze.Framework.Logging.Logger mLogger = Blaze.Framework.LogManager.GetLogger(typeof(ScrollMoveOnChild));
 
     Vector2 Velocity
     {

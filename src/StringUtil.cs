@@ -5,7 +5,7 @@ using Blaze.Framework;
 
 public static class StringUtil
 {
-    private static readonly Regex mEmojiStrippingRegex = new Regex("");
+    private static readonly Regex mEmojiStrippingRegex = new Regex(@"[\uD800-\uDBFF][\uDC00-\uDFFF]|[\u2600-\u27BF]");
     public static System.DateTime Jan1st1970 = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
     /// <summary>
