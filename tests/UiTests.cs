@@ -74,14 +74,14 @@ public class UiTests
     }
 
     [Theory]
-    [InlineData(typeof(ScrollRect), 20f, 0f)]
-    [InlineData(typeof(ScrollRect), 80f, 110f)]
-    [InlineData(typeof(ScrollRect), 500f, 450f)]
-    [InlineData(typeof(LoopScrollRect), 80f, 110f)]
-    public void ScrollMoveOnChildTweensToTheNearestCell(Type scrollType, float drag, float end)
+    [InlineData(typeof(ScrollRect), 20f, 0f, 0f)]
+    [InlineData(typeof(ScrollRect), 80f, -110f, 110f)]
+    [InlineData(typeof(ScrollRect), 500f, -550f, 450f)]
+    [InlineData(typeof(LoopScrollRect), 80f, -110f, 110f)]
+    public void ScrollMoveOnChildTweensToTheNearestCell(Type scrollType, float drag, float endX, float end)
     {
         RectTransform content = (RectTransform)new GameObject("Content", typeof(RectTransform), typeof(GridLayoutGroup)).transform;
-        content.GetComponent<GridLayoutGroup>().spacing = new Vector2(0f, 10f);
+        content.GetComponent<GridLayoutGroup>().spacing = new Vector2(10f, 10f);
         content.rect = new Rect(0f, 0f, 100f, 1000f);
         for (int i = 0; i < 8; i++)
         {
@@ -95,14 +95,14 @@ public class UiTests
         mover.Curve = AnimationCurve.EaseInOut(0f, 0f, 1f, 1f);
         Time.time = 10f;
         mover.OnBeginDrag(s_Pointer);
-        content.anchoredPosition = new Vector2(0f, drag);
+        content.anchoredPosition = new Vector2(-drag, drag);
         mover.OnEndDrag(new PointerEventData { position = content.anchoredPosition });
         Time.time = 10.125f;
         scroll.SendMessage("Update");
         Assert.Equal(drag + (end - drag) * 0.15625f, content.anchoredPosition.y, 3);
         Time.time = 10.5f;
         scroll.SendMessage("Update");
-        Assert.Equal(end, content.anchoredPosition.y);
+        Assert.Equal(new Vector2(endX, end), content.anchoredPosition);
         Assert.Equal(Vector2.zero, (Vector2)scrollRect.velocity);
         Assert.Equal("Unrestricted", scrollRect.movementType.ToString());
     }

@@ -69,8 +69,6 @@ end";
             KeraLua.Lua lua = KeraLua.Lua.FromIntPtr(L);
             switch (lua.Type(index))
             {
-                case LuaType.Boolean:
-                    return lua.ToBoolean(index);
                 case LuaType.Number:
                     return lua.ToNumber(index);
                 case LuaType.String:
