@@ -1,19 +1,13 @@
-// Stand-in for Unity's UnityEngine.Rect.
+// Stand-in for Unity's UnityEngine.Rect: the scripts read only its size.
 namespace UnityEngine
 {
     public struct Rect
     {
         public Rect(float x, float y, float width, float height)
         {
-            this.x = x;
-            this.y = y;
             this.width = width;
             this.height = height;
         }
-
-        public float x { get; set; }
-
-        public float y { get; set; }
 
         public float width { get; set; }
 
