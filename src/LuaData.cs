@@ -86,7 +86,7 @@ public class LuaData : MonoBehaviour, ISerializationCallbackReceiver
         }
 
 
-        UnityEngine.Component tmp = (tmpLuaField.V as GameObject).GetComponent(componentName);
+        UnityEngine.Component tmp = (tmpLuaField.V as GameObject)?.GetComponent(componentName);
 
         if (tmp == null)
         {
@@ -165,6 +165,11 @@ public class LuaData : MonoBehaviour, ISerializationCallbackReceiver
     public LuaTable GetTableField(string fieldName)
     {
         LuaBehaviour lua = (LuaBehaviour)GetField(fieldName, "LuaBehaviour");
+
+        if (lua == null)
+        {
+            return null;
+        }
 
         lua.Initialize();
         return lua.LuaTable;
