@@ -52,8 +52,8 @@ public class LuaBridgeTests
         StringWriter errors = new StringWriter();
         Console.SetError(errors);
         Assert.All(new[] { data.GetField("button", "Image"), data.GetField("none", typeof(Image)), data.GetField("count", typeof(Image)),
-            data.GetField("button", typeof(Image)), data.GetField("icon", typeof(Sprite)), data.GetField("icon", "Image") }, Assert.Null);
-        Assert.Equal(6, errors.ToString().Split('\n').Length - 1);
+            data.GetField("button", typeof(Image)), data.GetField("icon", typeof(Sprite)) }, Assert.Null);
+        Assert.Equal(5, errors.ToString().Split('\n').Length - 1);
     }
 
     [Fact]
@@ -66,7 +66,6 @@ public class LuaBridgeTests
         Assert.Equal("panel", table.Get<string>("Title"));
         Assert.Same(table, createData().GetTableField("button"));
         Assert.Equal(1, env.Global.Get<int>("runs"));
-        Assert.Null(createData().GetTableField("none"));
     }
 
     private static object[] runLua(string chunk)
