@@ -22,7 +22,7 @@ public class ScrollMoveOnChild : MonoBehaviour, IBeginDragHandler,IEndDragHandle
     float mTweenProgress;
     ScrollRect mScrollRect;
     LoopScrollRect mLoopScroll;
-    static readonly Blaze.Framework.Logging.Logger mLogger = Blaze.Framework.LogManager.GetLogger(typeof(ScrollMoveOnChild));
+    static readonly Blaze.Framework.Logging.Logger s_Logger = Blaze.Framework.LogManager.GetLogger(typeof(ScrollMoveOnChild));
 
     Vector2 Velocity
     {
@@ -99,7 +99,7 @@ public class ScrollMoveOnChild : MonoBehaviour, IBeginDragHandler,IEndDragHandle
         }
         else
         {
-            mLogger.Error("[CenterOnChild]No ScrollRect");
+            s_Logger.Error("[CenterOnChild]No ScrollRect");
         }
     }
 

@@ -5,7 +5,7 @@ using Blaze.Framework;
 
 public static class StringUtil
 {
-    private static readonly Regex mEmojiStrippingRegex = new Regex(@"[\uD800-\uDBFF][\uDC00-\uDFFF]|[\u2600-\u27BF]");
+    private static readonly Regex s_EmojiStrippingRegex = new Regex(@"[\uD800-\uDBFF][\uDC00-\uDFFF]|[\u2600-\u27BF]");
     public static System.DateTime Jan1st1970 = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
     /// <summary>
@@ -77,7 +77,7 @@ public static class StringUtil
     /// <param name="text">需要过滤的文本.</param>
     public static string StripEmojiCharacters(string text)
     {
-        return mEmojiStrippingRegex.Replace(text, string.Empty);
+        return s_EmojiStrippingRegex.Replace(text, string.Empty);
     }
 
     public static string Substring(string input, int startIndex)
