@@ -86,13 +86,13 @@ public class LuaData : MonoBehaviour, ISerializationCallbackReceiver
         }
 
 
-        UnityEngine.Component tmp = (tmpLuaField.V as GameObject)?.GetComponent(componentName);
+        UnityEngine.Component component = (tmpLuaField.V as GameObject)?.GetComponent(componentName);
 
-        if (tmp == null)
+        if (component == null)
         {
             Debug.LogError(string.Format("Can't find component {0} on {1}", args[0], fieldName), tmpLuaField.V);
         }
-        return tmp;
+        return component;
     }
 
     public bool HasField(string fieldName)
@@ -153,13 +153,13 @@ public class LuaData : MonoBehaviour, ISerializationCallbackReceiver
         }
 
 
-        UnityEngine.Component tmp = (tmpLuaField.V as GameObject).GetComponent(type);
+        UnityEngine.Component component = (tmpLuaField.V as GameObject).GetComponent(type);
 
-        if (tmp == null)
+        if (component == null)
         {
             Debug.LogError(string.Format("Can't find component {0} on {1} gameobjectName {2} ", type.Name, fieldName, base.gameObject.name));
         }
-        return tmp;
+        return component;
     }
 
     public LuaTable GetTableField(string fieldName)

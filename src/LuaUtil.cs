@@ -145,13 +145,13 @@ public static class LuaUtil
         ushort[] triangles = null;
 
         percent = Mathf.Clamp01(percent);
-        float radDegree = 360f * percent;
+        float angle = 360f * percent;
 
         if (percent <= 0.25f)
         {
             vertices = s_Vector2_3;
             vertices[0] = new Vector2(-1f, 1f);
-            vertices[1].x = 1f / Mathf.Tan((135f - radDegree) * Mathf.Deg2Rad);
+            vertices[1].x = 1f / Mathf.Tan((135f - angle) * Mathf.Deg2Rad);
             vertices[1].y = 1f;
             vertices[2] = new Vector2(0f, 0f);
 
@@ -167,7 +167,7 @@ public static class LuaUtil
             vertices[1] = new Vector2(1f, 1f);
             vertices[3] = new Vector2(0f, 0f);
             vertices[2].x = 1;
-            vertices[2].y = Mathf.Tan((135f - radDegree) * Mathf.Deg2Rad);
+            vertices[2].y = Mathf.Tan((135f - angle) * Mathf.Deg2Rad);
 
             triangles = s_ushort_6;
             triangles[0] = 0;
@@ -186,7 +186,7 @@ public static class LuaUtil
             vertices[2] = new Vector2(1f, -1f);
             vertices[4] = new Vector2(0f, 0f);
             vertices[3].y = -1;
-            vertices[3].x = Mathf.Tan((225f - radDegree) * Mathf.Deg2Rad);
+            vertices[3].x = Mathf.Tan((225f - angle) * Mathf.Deg2Rad);
 
             triangles = s_ushort_9;
             triangles[0] = 0;
@@ -210,7 +210,7 @@ public static class LuaUtil
             vertices[3] = new Vector2(-1f, -1f);
             vertices[5] = new Vector2(0f, 0f);
             vertices[4].x = -1f;
-            vertices[4].y = -Mathf.Tan((315f - radDegree) * Mathf.Deg2Rad);
+            vertices[4].y = -Mathf.Tan((315f - angle) * Mathf.Deg2Rad);
 
             triangles = s_ushort_12;
             triangles[0] = 0;
@@ -233,10 +233,10 @@ public static class LuaUtil
         Rect textureRect = spr.rect;
         for (int i = 0; i < vertices.Length; i++)
         {
-            Vector2 vertice = vertices[i];
-            vertice.x = (vertice.x + 1f) * 0.5f * textureRect.width;
-            vertice.y = (vertice.y + 1f) * 0.5f * textureRect.height;
-            vertices[i] = vertice;
+            Vector2 vertex = vertices[i];
+            vertex.x = (vertex.x + 1f) * 0.5f * textureRect.width;
+            vertex.y = (vertex.y + 1f) * 0.5f * textureRect.height;
+            vertices[i] = vertex;
         }
 
         spr.OverrideGeometry(vertices, triangles);

@@ -115,16 +115,16 @@ public class ScrollMoveOnChild : MonoBehaviour, IBeginDragHandler,IEndDragHandle
             Vector2 pos = new Vector2();
             pos.x = -i * (mGrid.cellSize.x + mGrid.spacing.x);
             pos.y = i * (mGrid.cellSize.y + mGrid.spacing.y);
-            float dirX = Mathf.Abs(pos.x - currentPos.x);
-            float dirY = Mathf.Abs(pos.y - currentPos.y);
-            if (dirX < minX)
+            float distanceX = Mathf.Abs(pos.x - currentPos.x);
+            float distanceY = Mathf.Abs(pos.y - currentPos.y);
+            if (distanceX < minX)
             {
-                minX = dirX;
+                minX = distanceX;
                 targetPos.x = pos.x;
             }
-            if (dirY < minY)
+            if (distanceY < minY)
             {
-                minY = dirY;
+                minY = distanceY;
                 targetPos.y = pos.y;
             }
         }

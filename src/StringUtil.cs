@@ -118,16 +118,16 @@ public static class StringUtil
     /// 字符串做分割，可去掉空字符串
     /// </summary>
     /// <param name="value"></param>
-    /// <param name="splitWorld"></param>
+    /// <param name="separator"></param>
     /// <param name="removeEmpty">是否去掉空字符串</param>
     /// <returns></returns>
-    public static string[] Split(string value, char splitWorld,bool removeEmpty=true)
+    public static string[] Split(string value, char separator,bool removeEmpty=true)
     {
         if (value == null)
         {
             return null;
         }
-        string[] rval = value.Split(new char[] { splitWorld }, removeEmpty? StringSplitOptions.RemoveEmptyEntries: StringSplitOptions.None);
+        string[] rval = value.Split(new char[] { separator }, removeEmpty? StringSplitOptions.RemoveEmptyEntries: StringSplitOptions.None);
 
         return rval;
     }
