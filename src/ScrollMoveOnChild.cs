@@ -159,9 +159,7 @@ public class ScrollMoveOnChild : MonoBehaviour, IBeginDragHandler,IEndDragHandle
         else
             mTweenProgress = Mathf.Clamp01((Time.time - mTweenBeginTime) / Duration);
 
-        var pos = mContainer.anchoredPosition;
-        pos = Vector2.Lerp(mTweenBeginPos, mTweenEndPos, Curve.Evaluate(mTweenProgress));
-        mContainer.anchoredPosition = pos;
+        mContainer.anchoredPosition = Vector2.Lerp(mTweenBeginPos, mTweenEndPos, Curve.Evaluate(mTweenProgress));
 
         if (mTweenProgress >= 1f)
         {

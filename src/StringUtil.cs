@@ -127,9 +127,7 @@ public static class StringUtil
         {
             return null;
         }
-        string[] rval = value.Split(new char[] { separator }, removeEmpty? StringSplitOptions.RemoveEmptyEntries: StringSplitOptions.None);
-
-        return rval;
+        return value.Split(new char[] { separator }, removeEmpty? StringSplitOptions.RemoveEmptyEntries: StringSplitOptions.None);
     }
 
     /// <summary>
@@ -159,7 +157,7 @@ public static class StringUtil
             case DateDefine.MilliSecond: return Jan1st1970 + TimeSpan.FromTicks(second * TimeSpan.TicksPerMillisecond); //0.001
             case DateDefine.Second: return Jan1st1970 + TimeSpan.FromTicks(second * TimeSpan.TicksPerSecond);//1
             case DateDefine.Minute: return Jan1st1970 + TimeSpan.FromTicks(second * TimeSpan.TicksPerMinute);//60
-            case DateDefine.Hour: return Jan1st1970 + TimeSpan.FromTicks(second *3600* TimeSpan.TicksPerSecond);//3600
+            case DateDefine.Hour: return Jan1st1970 + TimeSpan.FromTicks(second * TimeSpan.TicksPerHour);//3600
         }
         return Jan1st1970 + TimeSpan.FromTicks(second* TimeSpan.TicksPerMillisecond);
     }
@@ -170,8 +168,7 @@ public static class StringUtil
     /// <returns></returns>
     public static long GetCurrentTimeTick(long second, DateDefine date = DateDefine.Second)
     {
-        long sc= CurrentTime(date);
-        return sc - second;
+        return CurrentTime(date) - second;
     }
 
     /// <summary>
